@@ -1,0 +1,33 @@
+using UnityEngine;
+
+public class Rayo_Tractor : MonoBehaviour
+{
+
+    public GameObject traktor = null;
+    public GameObject tractor = null;
+
+    public GameObject navemain = null;
+
+    Movimiento_Nave playerScript;
+    void Start()
+    {
+        playerScript = navemain.GetComponent<Movimiento_Nave>();
+    }
+    void Update()
+    {
+        if (Input.GetKeyDown(KeyCode.Q))
+        {
+
+            // Each Q press makes another copy of the traktor prefab.
+            invokee(tractor);
+        }
+
+    }
+
+    void invokee(GameObject parent)
+    {
+        Object remove = Instantiate(traktor, transform.position, transform.rotation);
+        // This reparents the prefab reference rather than the new copy held in remove.
+        traktor.transform.parent = parent.transform;
+    }
+}
