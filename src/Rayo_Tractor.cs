@@ -27,7 +27,6 @@ public class Rayo_Tractor : MonoBehaviour
     void invokee(GameObject parent)
     {
         Object remove = Instantiate(traktor, transform.position, transform.rotation);
-        // This reparents the prefab reference rather than the new copy held in remove.
-        traktor.transform.parent = parent.transform;
+        ((GameObject)remove).transform.parent = parent.transform;
     }
 }

@@ -53,8 +53,9 @@ public static class Host
         inFrame = true;
         Time.frameCount++;
         Time.time = Time.frameCount * Time.deltaTime;
-        var active = scene.Where(g => g.activeInHierarchy).SelectMany(g => g.components).ToList();
-        var behaviours = active.OfType<MonoBehaviour>().ToList();
+        // As in Unity, the physics step and its triggers come before Update.
+        Triggers(scene.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<BoxCollider>().ToList());
+        var behaviours = scene.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<MonoBehaviour>().ToList();
         foreach (var behaviour in behaviours) Begin(behaviour);
         foreach (var behaviour in behaviours) Call(behaviour, "Update");
         foreach (var due in routines.Where(r => r.resumeAt <= Time.time).ToList())
@@ -62,7 +63,6 @@ public static class Host
             routines.Remove(due);
             Resume(due.behaviour, due.routine);
         }
-        Triggers(scene.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<BoxCollider>().ToList());
         foreach (var g in destroyed.SelectMany(Tree).ToList())
         {
             scene.Remove(g);
