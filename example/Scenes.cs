@@ -45,8 +45,7 @@ public static class Scenes
         var beam = Ship.AddComponent<Rayo_Traktor>();
         (beam.traktor, beam.navemain, beam.pantallavictoria, beam.pantalladerrota) = (Beam, Ship, Victory, Defeat);
         Tractor = Make("tractor", 0, 0, 0, Ship.transform);
-        BeamCopy = Prefab("rayo", "Untagged");
-        BeamCopy.AddComponent<Bullet>();
+        BeamCopy = Prefab<Bullet>("rayo", "Untagged");
         var copies = Ship.AddComponent<Rayo_Tractor>();
         (copies.traktor, copies.tractor, copies.navemain) = (BeamCopy, Tractor, Ship);
 
@@ -64,8 +63,8 @@ public static class Scenes
         antighost.AddComponent<Antighost>();
 
         // The spawners ride ahead of the ship, facing it, so what they send crosses the beam.
-        Creature = Prefab("criatura", "Secuestrable");
-        Trash = Prefab("basura", "Basura");
+        Creature = Prefab<Secuestrables>("criatura", "Secuestrable");
+        Trash = Prefab<Secuestrables>("basura", "Basura");
         SpawnerGroup = Make("spawners", 0, -1, 20, Ship.transform);
         var spawner = Make("spawner", 0, 0, 0, SpawnerGroup.transform).AddComponent<Spawner>();
         (spawner.Nave, spawner.original) = (Ship, Creature);
@@ -90,11 +89,11 @@ public static class Scenes
         return g;
     }
 
-    // A drifting creature or piece of trash, kept out of the scene until a spawner copies it.
-    static GameObject Prefab(string name, string tag)
+    // An object with its script, kept out of the scene until it is copied.
+    static GameObject Prefab<T>(string name, string tag) where T : Component, new()
     {
         var g = Make(name, 0, 0, 0, null, tag, 1, 1, 1);
-        if (tag != "Untagged") g.AddComponent<Secuestrables>();
+        g.AddComponent<T>();
         Host.Prefab(g);
         return g;
     }
@@ -120,5 +119,6 @@ public static class Scenes
         return (Degrees(-Math.Asin(look.y)), Degrees(Math.Atan2(look.x, look.z)));
     }
 
+    // Adding 0 turns -0 into 0 for printing.
     static float Degrees(double radians) => (float)Math.Round(radians * 180 / Math.PI, 2) + 0f;
 }

@@ -34,7 +34,7 @@ public static class Host
 
     public static void Click(GameObject target)
     {
-        foreach (var behaviour in target.components.OfType<MonoBehaviour>()) Call(behaviour, "OnMouseDown");
+        Send(target, "OnMouseDown");
     }
 
     internal static void Load(int buildIndex)
@@ -54,8 +54,8 @@ public static class Host
         Time.frameCount++;
         Time.time = Time.frameCount * Time.deltaTime;
         // As in Unity, the physics step and its triggers come before Update.
-        Triggers(scene.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<BoxCollider>().ToList());
-        var behaviours = scene.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<MonoBehaviour>().ToList();
+        Triggers(Active<BoxCollider>());
+        var behaviours = Active<MonoBehaviour>();
         foreach (var behaviour in behaviours) Begin(behaviour);
         foreach (var behaviour in behaviours) Call(behaviour, "Update");
         foreach (var due in routines.Where(r => r.resumeAt <= Time.time).ToList())
@@ -89,8 +89,8 @@ public static class Host
                 if (!Overlap(a, b)) continue;
                 now.Add((a, b));
                 if (touching.Contains((a, b))) continue;
-                Enter(a, b);
-                Enter(b, a);
+                Send(a.gameObject, "OnTriggerEnter", b);
+                Send(b.gameObject, "OnTriggerEnter", a);
             }
         touching = now;
     }
@@ -103,9 +103,11 @@ public static class Host
             && Math.Abs(p.z - q.z) * 2 < a.size.z + b.size.z;
     }
 
-    static void Enter(Collider self, Collider other)
+    static List<T> Active<T>() => scene.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<T>().ToList();
+
+    static void Send(GameObject target, string message, params object[] args)
     {
-        foreach (var behaviour in self.gameObject.components.OfType<MonoBehaviour>()) Call(behaviour, "OnTriggerEnter", other);
+        foreach (var behaviour in target.components.OfType<MonoBehaviour>()) Call(behaviour, message, args);
     }
 
     static IEnumerable<GameObject> Tree(GameObject root) =>
