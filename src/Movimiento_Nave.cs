@@ -105,7 +105,7 @@ public class Movimiento_Nave : MonoBehaviour
         transform.Translate(new Vector3(xforce, yforce, 0));
 
         //Rotacion nave en eje Z
-        zrot = nave.transform.rotation.z;
+        zrot = Mathf.DeltaAngle(0f, nave.transform.eulerAngles.z) / 360;
         if (Input.GetKey(KeyCode.A) && zrot * 360 <= 75)
         {
             nave.transform.Rotate(0f, 0, 5f); 

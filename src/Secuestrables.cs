@@ -13,6 +13,7 @@ public class Secuestrables : MonoBehaviour {
     // Use this for initialization
     void Start () {
         starttime = Time.time;
+        playerScript = GameObject.Find("navemain").GetComponent<Movimiento_Nave>();
     }
 	
 	// Update is called once per frame
@@ -22,7 +23,7 @@ public class Secuestrables : MonoBehaviour {
         seconds = t % 60;
 
         if (lifespan <= seconds)
-        { Destroy(this.gameObject); }
+        { Destroy(this.gameObject); if (CompareTag("Secuestrable")) playerScript.enemigosenmapa--; }
 
 
         // Drifts forward 0.5 units per second, independent of frame rate.

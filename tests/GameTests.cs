@@ -67,12 +67,12 @@ public class GameTests
     [Fact]
     public void ModelTiltsToItsLimitAndBack()
     {
-        Run(10, KeyCode.A);
-        Assert.Equal(25, Scenes.Roll(), 1);
-        Run(10);
-        Assert.Equal(0, Scenes.Roll(), 1);
+        Run(20, KeyCode.A);
+        Assert.Equal(80, Scenes.Roll(), 1);
+        Run(20);
+        Assert.Equal(15, Scenes.Roll(), 1);
         Run(2, KeyCode.D);
-        Assert.Equal(-10, Scenes.Roll(), 1);
+        Assert.Equal(5, Scenes.Roll(), 1);
     }
 
     [Fact]
@@ -149,6 +149,8 @@ public class GameTests
     [Fact]
     public void CreatureDriftsAndExpires()
     {
+        ship.enemigosenmapa = 1;
+        Scenes.SpawnerGroup.SetActive(false);
         var creature = Put(Scenes.Creature, new Vector3(50, 50, 0));
         creature.GetComponent<Secuestrables>().lifespan = 1.5f;
         Run(50);
@@ -156,6 +158,7 @@ public class GameTests
         Assert.True(Alive(creature));
         Run(30);
         Assert.False(Alive(creature));
+        Assert.Equal(0, ship.enemigosenmapa);
     }
 
     [Fact]

@@ -1,4 +1,4 @@
-// A plain stand-in for the Unity engine: vectors, rotations and clamping.
+// A plain stand-in for the Unity engine: vectors, rotations, clamping and angles.
 using System;
 
 namespace UnityEngine;
@@ -50,4 +50,5 @@ public struct Quaternion
 public static class Mathf
 {
     public static float Clamp(float value, float min, float max) => value < min ? min : value > max ? max : value;
+    public static float DeltaAngle(float current, float target) => ((target - current) % 360 + 540) % 360 - 180;
 }

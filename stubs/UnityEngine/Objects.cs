@@ -129,6 +129,20 @@ public class Transform : Component
         }
     }
 
+    // In degrees from 0 to 360, the angles that Quaternion.Euler takes.
+    public Vector3 eulerAngles
+    {
+        get
+        {
+            var q = rotation;
+            return new Vector3(Degrees(Math.Asin(2 * (q.w * q.x - q.y * q.z))),
+                Degrees(Math.Atan2(2 * (q.w * q.y + q.x * q.z), 1 - 2 * (q.x * q.x + q.y * q.y))),
+                Degrees(Math.Atan2(2 * (q.w * q.z + q.x * q.y), 1 - 2 * (q.x * q.x + q.z * q.z))));
+        }
+    }
+
+    static float Degrees(double radians) => (float)(radians * 180 / Math.PI + 360) % 360;
+
     public int childCount => children.Count;
     public void Translate(Vector3 translation) => position = position + rotation * translation;
     public void Translate(float x, float y, float z) => Translate(new Vector3(x, y, z));
