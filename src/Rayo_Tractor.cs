@@ -19,14 +19,13 @@ public class Rayo_Tractor : MonoBehaviour
         {
 
             // Each Q press makes another copy of the traktor prefab.
-            invokee(tractor);
+            CopyBeamUnder(tractor);
         }
 
     }
 
-    void invokee(GameObject parent)
+    void CopyBeamUnder(GameObject parent)
     {
-        Object remove = Instantiate(traktor, transform.position, transform.rotation);
-        ((GameObject)remove).transform.parent = parent.transform;
+        Instantiate(traktor, transform.position, transform.rotation).transform.parent = parent.transform;
     }
 }
