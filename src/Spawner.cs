@@ -28,7 +28,7 @@ public class Spawner : MonoBehaviour {
             if (timer >= 1)
             {
                 timer = 0;
-                Object spawn = Instantiate(original, transform.position, transform.rotation);
+                Instantiate(original, transform.position, transform.rotation);
                 playerScript.enemigosenmapa++;
             }
 

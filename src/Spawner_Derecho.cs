@@ -20,7 +20,7 @@ public class Spawner_Derecho : MonoBehaviour
         if (timer >= 1)
         {
             timer = 0;
-            Object spawn = Instantiate(original, transform.position, transform.rotation);
+            Instantiate(original, transform.position, transform.rotation);
         }
 
     }
